@@ -56,7 +56,7 @@ namespace RuleOfReady.Core.DomainModels
 
         protected override int GetHashCodeImpl()
         {
-            // Shifting the number by four bits keeps it clear of suit values 1 to 3, e.g. Dot Five
+            // Shifting the number by four bits keeps it clear of suit values 1 to 3, e.g. bamboo Five
             // gives 3 ^ 80 = 83.
             return this.SuitType.GetHashCode() ^ (this.SuitNumber.GetHashCode() << 4);
         }
@@ -76,7 +76,7 @@ namespace RuleOfReady.Core.DomainModels
             }
             
             // Enum subtraction yields the difference of the underlying values, so suits order
-            // Bamboo, Character, Dot.
+            // character, circle, bamboo.
             int comparisonResult = this.SuitType - otherMj.SuitType;
             
             if (comparisonResult != 0)

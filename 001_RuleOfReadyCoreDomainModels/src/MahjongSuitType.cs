@@ -5,8 +5,8 @@ namespace RuleOfReady.Core.DomainModels
     /// </summary>
     public enum MahjongSuitType
     {
-        Bamboo = 1,
-        Character = 2,
-        Dot = 3
+        bamboo = 3,
+        character = 1,
+        circle = 2
     }
 }

@@ -22,7 +22,7 @@ namespace RuleOfReady.Core.Test.DomainModelTest
 
             // A red dora five of bamboo, despite the name; the asserts below require it to equal
             // the plain bamboo five, so the dora mark must stay out of equality.
-            var rotDora = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five, isRedDora: true);
+            var rotDora = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five, isRedBonus: true);
 
             // Built from a plain int rather than the enum, so this checks that both constructor
             // overloads yield equal tiles for the same value.
@@ -66,7 +66,7 @@ namespace RuleOfReady.Core.Test.DomainModelTest
             // Declared as the base type so AreEqual and == go through MahjongTile; a red dora tile
             // must still equal its plain twin there.
             MahjongTile tbsInterface = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five);
-            MahjongTile tbsInterface2 = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five, isRedDora: true);
+            MahjongTile tbsInterface2 = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five, isRedBonus: true);
 
             Assert.AreEqual(tbsInterface, tbsInterface2);
             Assert.IsTrue(tbsInterface == tbsInterface2);
@@ -159,6 +159,38 @@ namespace RuleOfReady.Core.Test.DomainModelTest
                 Assert.IsTrue(e.ParamName == "suitNumber");
                 // Re-throw the original Exception.
                 throw;
+            }
+        }
+
+        [TestMethod]
+        public void ExceptionForUndefinedTypes()
+        {
+            var suitError = Assert.ThrowsExactly<ArgumentException>(
+                () => new MahjongSuitTile((MahjongSuitType)4, MahjongSuitNumber.One));
+            Assert.AreEqual("suitType", suitError.ParamName);
+
+            var honorError = Assert.ThrowsExactly<ArgumentException>(
+                () => new MahjongHonorTile((MahjongHonorType)8));
+            Assert.AreEqual("honorType", honorError.ParamName);
+        }
+
+        [TestMethod]
+        public void NullTileBranches()
+        {
+            MahjongTile tile = new MahjongHonorTile(MahjongHonorType.EastWind);
+            MahjongTile none = null;
+
+            Assert.IsTrue(none == null);
+            Assert.IsFalse(none != null);
+            Assert.IsFalse(tile == none);
+            Assert.IsFalse(none == tile);
+            Assert.IsTrue(tile != none);
+
+            // Each tile class has its own null branches in EqualToImpl and CompareToImpl.
+            foreach (var each in new[] { tile, new MahjongSuitTile(MahjongSuitType.circle, 1) })
+            {
+                Assert.IsFalse(each.Equals(null));
+                Assert.IsTrue(each.CompareTo(null) > 0);
             }
         }
         
