@@ -58,7 +58,7 @@ namespace RuleOfReady.Core.DomainModels
             }
 
             // Values are 1 to 7, so the difference never overflows; winds come before dragons.
-            return (int) this.HonorType - (int) otherMj.HonorType;
+            return this.HonorType - otherMj.HonorType;
         }
     }
 }

@@ -38,15 +38,15 @@ namespace RuleOfReady.Core.DomainModels
         /// </summary>
         public static bool operator ==(MahjongTile left, MahjongTile right)
         {
-            var x = ReferenceEquals(left, null);
-            var y = ReferenceEquals(right, null);
+            var leftIsNull = ReferenceEquals(left, null);
+            var rightIsNull = ReferenceEquals(right, null);
 
-            if (x && y)
+            if (leftIsNull && rightIsNull)
             {
                 return true;
             }
 
-            if (x || y)
+            if (leftIsNull || rightIsNull)
             {
                 return false;
             }
