@@ -15,36 +15,36 @@ namespace RuleOfReady.Core.Test.DomainModelTest
         [TestMethod]
         public void SuitTileEquality()
         {
-            var rot1 = new MahjongSuitTile(MahjongSuitType.character, MahjongSuitNumber.Four);
-            var tbs = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five);
+            var fourCharacter = new MahjongSuitTile(MahjongSuitType.character, MahjongSuitNumber.Four);
+            var fiveBamboo = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five);
 
-            var rot2 = new MahjongSuitTile(MahjongSuitType.character, MahjongSuitNumber.Four);
+            var fourCharacter2 = new MahjongSuitTile(MahjongSuitType.character, MahjongSuitNumber.Four);
 
-            // A red dora five of bamboo, despite the name; the asserts below require it to equal
+            // A red dora five of bamboo; the asserts below require it to equal
             // the plain bamboo five, so the dora mark must stay out of equality.
-            var rotDora = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five, isRedBonus: true);
+            var redFiveBamboo = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five, isRedBonus: true);
 
             // Built from a plain int rather than the enum, so this checks that both constructor
             // overloads yield equal tiles for the same value.
-            var tbs2 = new MahjongSuitTile(MahjongSuitType.bamboo, 5);
+            var fiveBambooFromInt = new MahjongSuitTile(MahjongSuitType.bamboo, 5);
 
 
-            Assert.AreNotEqual(rot1, tbs);
-            Assert.AreEqual(rot1, rot2);
-            Assert.AreEqual(rot1, rot1);
-            Assert.AreEqual(tbs, rotDora);
-            Assert.AreNotEqual(rot1, rotDora);
-            Assert.AreEqual(tbs, tbs2);
+            Assert.AreNotEqual(fourCharacter, fiveBamboo);
+            Assert.AreEqual(fourCharacter, fourCharacter2);
+            Assert.AreEqual(fourCharacter, fourCharacter);
+            Assert.AreEqual(fiveBamboo, redFiveBamboo);
+            Assert.AreNotEqual(fourCharacter, redFiveBamboo);
+            Assert.AreEqual(fiveBamboo, fiveBambooFromInt);
 
-            var rot2False = new MahjongSuitTile(MahjongSuitType.character, MahjongSuitNumber.Five);
-            Assert.AreNotEqual(rot1, rot2False);
+            var fiveCharacter = new MahjongSuitTile(MahjongSuitType.character, MahjongSuitNumber.Five);
+            Assert.AreNotEqual(fourCharacter, fiveCharacter);
             // Casting to the base type makes these use the MahjongTile operators, not any on the
             // derived class, so equality must hold through the base type.
-            Assert.IsTrue((MahjongTile)rot1 == (MahjongTile)rot2);
-            Assert.IsFalse((MahjongTile)rot1 == (MahjongTile)rotDora);
+            Assert.IsTrue((MahjongTile)fourCharacter == (MahjongTile)fourCharacter2);
+            Assert.IsFalse((MahjongTile)fourCharacter == (MahjongTile)redFiveBamboo);
             // Checks != as well as ==, so the two operators must stay consistent with each other
             // when the dora mark differs.
-            Assert.IsFalse((MahjongTile)tbs != (MahjongTile)rotDora);
+            Assert.IsFalse((MahjongTile)fiveBamboo != (MahjongTile)redFiveBamboo);
         }
 
         [TestMethod]
@@ -65,11 +65,11 @@ namespace RuleOfReady.Core.Test.DomainModelTest
         {
             // Declared as the base type so AreEqual and == go through MahjongTile; a red dora tile
             // must still equal its plain twin there.
-            MahjongTile tbsInterface = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five);
-            MahjongTile tbsInterface2 = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five, isRedBonus: true);
+            MahjongTile fiveBambooTile = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five);
+            MahjongTile redFiveBambooTile = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.Five, isRedBonus: true);
 
-            Assert.AreEqual(tbsInterface, tbsInterface2);
-            Assert.IsTrue(tbsInterface == tbsInterface2);
+            Assert.AreEqual(fiveBambooTile, redFiveBambooTile);
+            Assert.IsTrue(fiveBambooTile == redFiveBambooTile);
         }
 
         #endregion // EqualsEquality
@@ -96,24 +96,22 @@ namespace RuleOfReady.Core.Test.DomainModelTest
         [TestMethod]
         public void SuitTileCompare()
         {
-            // The names are swapped against the values: thtbrd5 holds a three and thtbrd3 a five,
-            // so the asserts below expect the three to sort first.
-            var thtbrd5 = new MahjongSuitTile(MahjongSuitType.circle, MahjongSuitNumber.Three);
-            var thtbrd3 = new MahjongSuitTile(MahjongSuitType.circle, MahjongSuitNumber.Five);
+            var threeCircle = new MahjongSuitTile(MahjongSuitType.circle, MahjongSuitNumber.Three);
+            var fiveCircle = new MahjongSuitTile(MahjongSuitType.circle, MahjongSuitNumber.Five);
             var onechr = new MahjongSuitTile(MahjongSuitType.character, MahjongSuitNumber.One);
             var onebmboo = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.One);
             var onebmboo2 = new MahjongSuitTile(MahjongSuitType.bamboo, MahjongSuitNumber.One);
 
-            Assert.IsTrue(thtbrd5.CompareTo(thtbrd3) < 0);
+            Assert.IsTrue(threeCircle.CompareTo(fiveCircle) < 0);
             // Character sorts before bamboo, and bamboo after circle, so across suits the order is
             // character, circle, bamboo, not the order the enum members are written in these
             // files.
             Assert.IsTrue(onechr.CompareTo(onebmboo) < 0);
-            Assert.IsTrue(onebmboo.CompareTo(thtbrd5) > 0);
+            Assert.IsTrue(onebmboo.CompareTo(threeCircle) > 0);
             Assert.IsTrue(onebmboo.CompareTo(onebmboo2) == 0);
-            Assert.IsTrue(thtbrd5 < thtbrd3);
+            Assert.IsTrue(threeCircle < fiveCircle);
             Assert.IsTrue(onechr < onebmboo);
-            Assert.IsTrue(onebmboo > thtbrd5);
+            Assert.IsTrue(onebmboo > threeCircle);
             Assert.IsTrue(onebmboo <= onebmboo2 && onebmboo >= onebmboo2);
         }
 
